@@ -38,11 +38,13 @@ foreach(int count in new int[] { 50, 450 }){
 // 5. Buffers: pushed by a Buffer_Base at 2 units a second, then let go.
 FlatCar_Buffer_Move_Script buffer = BufferCar();
 Collision push = Contact("Buffer_Base");
-foreach(int count in new int[] { 3, 4, 0 }){
-	Frames(count == 0 ? 150 : count, () => { if(count > 0) buffer.OnCollisionStay(push); buffer.Update(); });
-	buffer.OnCollisionExit();
-	Console.WriteLine($"5 Buffers: {(count > 0 ? $"pushed {count} frames" : "let go 150 frames")}, buffer z {buffer.Buffer.localPosition.z:F3}, collider centre z {buffer.Buffer_Collider.center.z:F3}");
+foreach(int count in new int[] { 3, 4 }){
+	Frames(count, () => { buffer.OnCollisionStay(push); buffer.Update(); });
+	Console.WriteLine($"5 Buffers: pushed {count} frames more, buffer z {buffer.Buffer.localPosition.z:F3}, collider centre z {buffer.Buffer_Collider.center.z:F3}");
 }
+buffer.OnCollisionExit();
+Frames(150, buffer.Update);
+Console.WriteLine($"5 Buffers: let go 150 frames, buffer z {buffer.Buffer.localPosition.z:F3}, collider centre z {buffer.Buffer_Collider.center.z:F3}");
 
 // 6. Couplings: two flat cars tipped 20 degrees, then 25 more.
 FlatCar_HingeJoint_Break_Script hingeBreak = HingeCar();
