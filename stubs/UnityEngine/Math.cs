@@ -77,10 +77,6 @@ namespace UnityEngine {
 			return AngleAxis(y, 0, 1, 0) * AngleAxis(x, 1, 0, 0) * AngleAxis(z, 0, 0, 1);
 		}
 
-		public static Quaternion Euler (Vector3 euler) {
-			return Euler(euler.x, euler.y, euler.z);
-		}
-
 		public static Quaternion Inverse (Quaternion q) {
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
 		}

@@ -88,7 +88,7 @@ namespace UnityEngine {
 		}
 
 		public void Rotate (Vector3 eulers) {
-			localRotation = localRotation * Quaternion.Euler(eulers);
+			localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 		}
 
 		public void LookAt (Vector3 worldPosition) {
