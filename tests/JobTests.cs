@@ -76,7 +76,7 @@ public class JobTests {
 		Rotate spinner = Scene.Spinner();
 		float start = spinner.transform.eulerAngles.y;
 		Frames(10, spinner.Update);
-		Assert.Equal(start + 18, spinner.transform.eulerAngles.y, 2);
+		Assert.Equal(start + 18, spinner.transform.eulerAngles.y, 0.005f);
 	}
 
 	[Theory]
