@@ -43,7 +43,7 @@ public class FlatCar_Buffer_Move_Script : MonoBehaviour {
 		
 		// The buffer stays roughly within -0.14..0.14 local z. The collider centre moves with it,
 		// and with no contact it eases back 0.003 per frame.
-		if(Buffer_Flag == true && Buffer.localPosition.z < 0.14f){
+		if(Buffer_Flag == true && Buffer.localPosition.z * Reverse < 0.14f){
 			Vector3 bufferPos = Buffer.localPosition;
 			bufferPos.z += Velocity;
 			Buffer.localPosition = bufferPos;

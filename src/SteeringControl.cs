@@ -114,6 +114,7 @@ public class SteeringControl : MonoBehaviour {
 							TouchControl.controle_active = true;
 	    					returning = false;
 	    					fingerid = t.fingerId;
+	    					angletpos1final = Mathf.Atan2(pos2.y - pivotpoint.y, pos2.x - pivotpoint.x) * Mathf.Rad2Deg;
 	   					}
 	    		
 	    			}		

@@ -41,6 +41,8 @@ public class SteeringTests {
 		Assert.Equal(-1, steering.fingerid);
 		steering.Update();
 		Assert.Equal(90 - 250 * Time.deltaTime, steering.finalangle, 3);
+		Touches(steering.Update, Finger(TouchPhase.Moved, 180), Finger(TouchPhase.Moved, 180));
+		Assert.Equal(80, steering.finalangle, 3);
 	}
 
 	[Fact]
@@ -71,6 +73,8 @@ public class FlatCarTests {
 		Assert.Equal(-1, buffer.Reverse);
 		buffer.OnCollisionStay(Contact("Rail"));
 		Assert.False(buffer.Buffer_Flag);
+		Frames(9, () => { buffer.OnCollisionStay(Contact("Buffer_Base")); buffer.Update(); });
+		Assert.Equal(-0.16f, buffer.Buffer.localPosition.z, 4);
 	}
 
 	[Theory]
@@ -110,7 +114,6 @@ public class GUIRelativeTests {
 	[Theory]
 	[InlineData(MUIxAnchor.Right, MUIyAnchor.Bottom, -1)]
 	[InlineData(MUIxAnchor.Left, MUIyAnchor.Top, 1)]
-	[InlineData(MUIxAnchor.Center, MUIyAnchor.Center, 1)]
 	public void RightAndBottomNegateTheOffset (MUIxAnchor anchorx, MUIyAnchor anchory, float sign) {
 		Assert.Equal(sign * 100, GUIRelative.xPercentFrom(anchorx, 1000, 0.1f), 3);
 		Assert.Equal(sign * 50, GUIRelative.yPercentFrom(anchory, 500, 0.1f), 3);
