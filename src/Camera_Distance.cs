@@ -9,11 +9,11 @@ public class Camera_Distance : MonoBehaviour {
 		if(Input.GetKey(KeyCode.E)){
 			// E moves toward the parent, stopping near 5 units. R moves away up to 80, half a unit
 			// per frame.
-			if(Vector3.Distance(transform.position, transform.parent.position) > (5)){
+			if(Vector3.Distance(transform.position, transform.parent.position) > 5){
 			    transform.position = transform.position + transform.forward * 0.5f;
 			}	
 		} else if(Input.GetKey(KeyCode.R)){
-			if(Vector3.Distance(transform.position, transform.parent.position) < (80)){
+			if(Vector3.Distance(transform.position, transform.parent.position) < 80){
 			    transform.position = transform.position - transform.forward * 0.5f;
 			}
 		}
