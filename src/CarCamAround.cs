@@ -45,7 +45,7 @@ public class CarCamAround : MonoBehaviour {
 		pos -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		pos.y = currentHeight - 0.0f;
+		pos.y = currentHeight;
 		
 		// Always look at the target	
 		transform.position = Vector3.Lerp (transform.position, pos, Time.deltaTime * 10);
