@@ -35,7 +35,7 @@ public static class GUIRelative
 		float target = width * percentOffset;
 		
 		if(anchor == MUIxAnchor.Right)
-			target = -(target);	
+			target = -target;	
 		return target;
 		
 	}
@@ -44,7 +44,7 @@ public static class GUIRelative
 	{
 		float target = height * percentOffset;		
 		if(anchor == MUIyAnchor.Bottom)
-			target = -(target);
+			target = -target;
 
 		return target;		
 	}
@@ -79,8 +79,6 @@ public class UI : MonoBehaviour
 				
 		Rect inset = texture.pixelInset;
 		inset.width = texture.pixelInset.width*x;
-		texture.pixelInset = inset;
-		inset = texture.pixelInset;
 		inset.height = texture.pixelInset.height*y;
 		texture.pixelInset = inset;
 	}
@@ -97,10 +95,8 @@ public class UI : MonoBehaviour
 		// Rect is a struct, so the copy is changed and assigned back.
 		Rect inset = texture.pixelInset;
 		inset.x = xtarget;
-		texture.pixelInset = inset;
 		
 		float ytarget = GUIRelative.yPercentFrom(anchory, Screen.height, ypercentage);
-		inset = texture.pixelInset;
 		inset.y = ytarget;
 		texture.pixelInset = inset;
 	}
